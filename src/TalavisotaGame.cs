@@ -838,7 +838,7 @@ public class TalavisotaGame : PhysicsGame
     {
         for (int i = 0; i < movable.Count; i++)
         {
-            if (movable[i].X - bomb.X < screenx * 0.26 && movable[i].Y - bomb.Y < screenx * 0.26)
+            if (Math.Abs(movable[i].X - bomb.X) < screenx * 0.26 && Math.Abs(movable[i].Y - bomb.Y) < screenx * 0.26)
             {
                 TargetDown(bomb, movable[i]);
             }

@@ -87,6 +87,22 @@ namespace Talavisota.Tests
         }
 
         [Fact]
+        public void BombOnAnEnemyDownsOnlyTheEnemiesNearItAndADownedOneScrollingOffScores()
+        {
+            string output = Play(Fight, Climb + "0.3", "wait 0.45", () =>
+            {
+                Enemy(70, -140);
+                Enemy(-120, -250);
+                Enemy(150, -650);
+            }, Bomb, Hover(1), "screen", Hover(1), "screen");
+
+            var screens = Screens(output);
+            Assert.Single(Where(screens[0], "gotha"));
+            Assert.Matches("PhysicsObject ganim\\d ", screens[0]);
+            Assert.Equal(2, Score(screens[1]));
+        }
+
+        [Fact]
         public void EnemiesComeFromTheRightAndShootAndOneThatGetsAwayCostsAPoint()
         {
             var landed = Screens(Play(Fight, Land(), "wait 4", "screen", "wait 0.5", "screen"));
