@@ -308,6 +308,7 @@ public class TalavisotaGame : PhysicsGame
     {
         ClearAll();
         enemyOccurTime = 3;
+        ammoLow = false;
         movablePic.Clear();
         movable.Clear();
         consumable.Clear();

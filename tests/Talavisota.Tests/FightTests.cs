@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -72,6 +73,23 @@ namespace Talavisota.Tests
             Assert.DoesNotContain("ganim", screens[1]);
             Assert.Equal(1, Count(output, "sound explosion"));
             Assert.Equal(1, Score(screens[1]));
+        }
+
+        [Fact]
+        public void AmmoWarnsAtFourteenStopsTheGunsAtNoneAndIsBackAfterAnAmmoCrateOrInANewFight()
+        {
+            Action fire(int shots) => () => Enumerable.Range(0, shots).ToList().ForEach(_ => Game.CheckGunCapacity());
+            string output = Play(Fight, fire(71), "screen", fire(14), Shoot, "screen", () => Crate("crate", "pack", -768, 0), "wait 0.1", Shoot, "screen");
+            string newFight = Play(Fight, fire(85), "back", "tap 0 -45", Shoot, "screen");
+
+            var screens = Screens(output);
+            Assert.Contains("Label \"Varo! Ammukset ovat loppumassa!\"", screens[0]);
+            Assert.Contains("Label \"AMMUKSET LOPPUIVAT\"", screens[1]);
+            Assert.DoesNotContain("Varo!", screens[1]);
+            Assert.Equal((0, 14), (Ammo(screens[1]), Ammo(screens[2])));
+            Assert.Equal(86, Count(output, "sound konari"));
+            Assert.Equal(86, Count(newFight, "sound konari"));
+            Assert.Equal(84, Ammo(Screens(newFight)[0]));
         }
 
         [Fact]
