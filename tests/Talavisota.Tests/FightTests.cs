@@ -61,6 +61,20 @@ namespace Talavisota.Tests
         }
 
         [Fact]
+        public void CrashingIntoTheGroundOrAnEnemyOrLosingTheLastLifePointEndsTheFight()
+        {
+            Action hit = () => Game.LessHitpoint(Game.fighter, new PhysicsObject(1, 1));
+            string ground = Play(Fight, "wait 1", "screen");
+            string enemy = Play(Fight, () => Enemy(200, 0), Hover(1.5), "screen");
+            var shot = Screens(Play(Fight, () => Enumerable.Range(0, 9).ToList().ForEach(_ => hit()), "screen", hit, "screen"));
+
+            Assert.Contains("Label \"Peli on ohi, ", Screens(ground)[0]);
+            Assert.Contains("Label \"Peli on ohi, ", Screens(enemy)[0]);
+            Assert.Equal("1/10 Red", Life(shot[0]));
+            Assert.Contains("Label \"Peli päättyi, ", shot[1]);
+        }
+
+        [Fact]
         public void ShootingCostsARoundAndAHitEnemyBurnsFallsAndExplodesForAPoint()
         {
             string output = Play(Fight, () => Enemy(370, 0), Shoot, Hover(0.6), "screen", Hover(1.9), "screen");
