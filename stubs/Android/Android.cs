@@ -19,15 +19,15 @@ namespace Android.App
 
     public class Activity
     {
-        public Views.View ContentView { get; private set; }
-
         protected virtual void OnCreate(OS.Bundle savedInstanceState)
         {
         }
 
+        /// <summary>
+        /// The text screen of the Jypeli stand-in shows the game, so the view has nothing to lay out.
+        /// </summary>
         public void SetContentView(Views.View view)
         {
-            ContentView = view;
         }
 
         internal void Launch(OS.Bundle savedInstanceState)

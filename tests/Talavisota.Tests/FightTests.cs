@@ -10,8 +10,6 @@ namespace Talavisota.Tests
 {
     public class FightTests : Phone
     {
-        const string Climb = "hold 768 -377 ";
-
         static int Score(string screen) => int.Parse(Regex.Match(screen, "^Label \"(-?\\d+)\" at -834,", RegexOptions.Multiline).Groups[1].Value);
         static int Ammo(string screen) => int.Parse(Regex.Match(screen, "^Label \"(\\d+)\" at -670,", RegexOptions.Multiline).Groups[1].Value);
         static int Bombs(string screen) => int.Parse(Regex.Match(screen, "^Label \"(\\d+)\" at -517,", RegexOptions.Multiline).Groups[1].Value);

@@ -17,7 +17,7 @@ namespace Talavisota.Tests
     public abstract class Phone : IDisposable
     {
         protected const string Fight = "tap 0 117", Hangar = "tap 0 8", HallOfFame = "tap 0 -102", Guide = "tap 0 -212",
-            Exit = "tap 0 -321", Language = "tap -741 380", Sound = "tap 902 393", Bomb = "tap -864 -233", Shoot = "tap -864 -406";
+            Exit = "tap 0 -321", Language = "tap -741 380", Sound = "tap 902 393", Bomb = "tap -864 -233", Shoot = "tap -864 -406", Climb = "hold 768 -377 ";
         readonly string data = Directory.CreateTempSubdirectory().FullName;
 
         protected Phone()
@@ -58,7 +58,7 @@ namespace Talavisota.Tests
         /// </summary>
         protected static object[] Hover(double seconds)
         {
-            return Enumerable.Range(0, (int)(seconds * 20)).SelectMany(_ => new[] { "hold 768 -377 0.017", "wait 0.033" }).ToArray();
+            return Enumerable.Range(0, (int)(seconds * 20)).SelectMany(_ => new[] { Climb + "0.017", "wait 0.033" }).ToArray();
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Talavisota.Tests
         /// </summary>
         protected static object[] Land()
         {
-            return new object[] { "wait 0.4", "hold 768 -377 0.183" }.Concat(Hover(7.5)).Append("wait 1").ToArray();
+            return new object[] { "wait 0.4", Climb + "0.183" }.Concat(Hover(7.5)).Append("wait 1").ToArray();
         }
 
         /// <summary>
