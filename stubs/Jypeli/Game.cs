@@ -228,7 +228,7 @@ namespace Jypeli
                 for (int j = i + 1; j < bodies.Count; j++)
                 {
                     var pair = bodies[i].Id < bodies[j].Id ? (bodies[i], bodies[j]) : (bodies[j], bodies[i]);
-                    if (bodies[i].IsAddedToGame && bodies[j].IsAddedToGame && Touch(pair.Item1, pair.Item2) && now.Add(pair) && !touching.Contains(pair))
+                    if (bodies[i].IsAddedToGame && bodies[j].IsAddedToGame && Touching(pair.Item1, pair.Item2) && now.Add(pair) && !touching.Contains(pair))
                     {
                         started.Add(pair);
                     }
@@ -268,7 +268,7 @@ namespace Jypeli
             foreach (var wall in bodies)
             {
                 if (wall.IsStatic && wall.IsAddedToGame && !wall.IgnoresCollisionResponse && !body.IgnoresCollisionResponse
-                    && Touch(body, wall) && !Overlap(before, body, wall, -1e-6))
+                    && Touching(body, wall) && !Overlap(before, body, wall, -1e-6))
                 {
                     PutBack(body, before, wall);
                 }
@@ -302,7 +302,7 @@ namespace Jypeli
             body.Velocity = Vector.Zero;
         }
 
-        static bool Touch(PhysicsObject a, PhysicsObject b)
+        static bool Touching(PhysicsObject a, PhysicsObject b)
         {
             return !(a.IsStatic && b.IsStatic)
                 && (a.CollisionIgnoreGroup == 0 || a.CollisionIgnoreGroup != b.CollisionIgnoreGroup)
