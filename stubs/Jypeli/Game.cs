@@ -216,10 +216,7 @@ namespace Jypeli
             var bodies = Objects.OfType<PhysicsObject>().ToList();
             foreach (var body in bodies.Where(b => !b.IsStatic))
             {
-                if (body.IsAddedToGame)
-                {
-                    Move(body, bodies);
-                }
+                Move(body, bodies);
             }
             var started = new List<(PhysicsObject, PhysicsObject)>();
             var now = new HashSet<(PhysicsObject, PhysicsObject)>();
@@ -228,7 +225,7 @@ namespace Jypeli
                 for (int j = i + 1; j < bodies.Count; j++)
                 {
                     var pair = bodies[i].Id < bodies[j].Id ? (bodies[i], bodies[j]) : (bodies[j], bodies[i]);
-                    if (bodies[i].IsAddedToGame && bodies[j].IsAddedToGame && Touching(pair.Item1, pair.Item2) && now.Add(pair) && !touching.Contains(pair))
+                    if (Touching(pair.Item1, pair.Item2) && now.Add(pair) && !touching.Contains(pair))
                     {
                         started.Add(pair);
                     }
@@ -267,7 +264,7 @@ namespace Jypeli
             }
             foreach (var wall in bodies)
             {
-                if (wall.IsStatic && wall.IsAddedToGame && !wall.IgnoresCollisionResponse && !body.IgnoresCollisionResponse
+                if (wall.IsStatic && !wall.IgnoresCollisionResponse && !body.IgnoresCollisionResponse
                     && Touching(body, wall) && !Overlap(before, body, wall, -1e-6))
                 {
                     PutBack(body, before, wall);
