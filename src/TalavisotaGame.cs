@@ -316,6 +316,7 @@ public class TalavisotaGame : PhysicsGame
         fallingBombs.Clear();
         flyingBullets.Clear();
         parachutes.Clear();
+        packFalling.Clear();
         CreateOwn(this);
         CreateArea();
         AddHandlers();
@@ -370,6 +371,7 @@ public class TalavisotaGame : PhysicsGame
     {
 
         var enemyOccurInfo = new Timer();
+        enemyOccurInfo.Timeout += () => { enemies.Start(); };
 
         Timer.CreateAndStart(enemyMovingSpeed, MoveEnemy);
         Timer.CreateAndStart(0.0075, () => { MoveConsum(consumable); });
@@ -772,7 +774,6 @@ public class TalavisotaGame : PhysicsGame
         fallingBombs.Clear(); // clearaa myös pommilistat...
         flyingBullets.Clear();
         info.Interval = 5;
-        info.Timeout += () => { enemies.Start(); };
         info.Start(1);
     }
 
@@ -891,6 +892,7 @@ public class TalavisotaGame : PhysicsGame
         if (collisionObject.Tag.Equals("bomb"))
         {
             collisionObject.Destroy();
+            fallingBombs.Remove(collisionObject);
         }
     }
     /// <summary>
@@ -1052,6 +1054,7 @@ public class TalavisotaGame : PhysicsGame
                 && select.PositionOnScreen.X > btns[i].Left)
             {
                 menuListPressed[i].Invoke();
+                return;
             }
         }
     }
@@ -1577,6 +1580,7 @@ public class TalavisotaGame : PhysicsGame
         int i = consumable.IndexOf(pack);
         parachutes[i].Destroy();
         parachutes.RemoveAt(i);
+        packFalling.RemoveAt(i);
     }
 
     // määrä muutos

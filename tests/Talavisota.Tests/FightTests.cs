@@ -165,15 +165,16 @@ namespace Talavisota.Tests
         [Fact]
         public void BackButtonShowsTheScoreSavesItAndTheMenuStartsANewFightGoesToTheMenuOrGivesUp()
         {
-            string output = Play(Fight, "back", "screen", "tap 0 -45", "screen", "back", "tap 0 -154", HallOfFame, "screen", "tap 0 -435", Fight, "back", "tap 0 -264", "screen");
+            string output = Play(Fight, "back", "screen", "tap 0 -45", "screen", "back", "tap 0 -140", "screen", HallOfFame, "screen", "tap 0 -435", Fight, "back", "tap 0 -264", "screen");
 
             var screens = Screens(output);
             Assert.Matches("Label \"Sait pisteiksi 0\"", screens[0]);
             Assert.Matches("Label \"Uusi taistelu\" at 0,-45 .*\nLabel \"Päävalikko\" at 0,-154 .*\nLabel \"Luovuta\" at 0,-264 ", screens[0]);
             Assert.Single(Where(screens[1], "hud2"));
             Assert.Equal(3, Count(output, "music omakone"));
-            Assert.Equal(new[] { (-223, 60), (-223, 20) }, Where(screens[2], "\"1\"").Concat(Where(screens[2], "\"2\"")).Where(p => p.X == -223));
-            Assert.Equal(3, screens.Length);
+            Assert.Contains("Label \"Taisteluun\"", screens[2]);
+            Assert.Equal(new[] { (-223, 60), (-223, 20) }, Where(screens[3], "\"1\"").Concat(Where(screens[3], "\"2\"")).Where(p => p.X == -223));
+            Assert.Equal(4, screens.Length);
         }
     }
 }
