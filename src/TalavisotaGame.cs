@@ -282,7 +282,7 @@ public class TalavisotaGame : PhysicsGame
         Image img = crate;
         packRandom.Timeout += () =>
         {
-            var pack = packages[RandomGen.NextInt(0, 3)];
+            var pack = packages[RandomGen.NextInt(0, packages.Count)];
             if (pack.Equals("pack"))
             {
                 img = crate;
@@ -338,8 +338,7 @@ public class TalavisotaGame : PhysicsGame
         hud.Image = hud1;
         hud.Top = Level.Top - screenx * 0.008;
         hud.Left = Level.Left + screenx * 0.01;
-        Image img = scene1;
-        sText.Image = img;
+        sText.Image = scene1;
 
 
         Add(hud, 3);
@@ -381,7 +380,7 @@ public class TalavisotaGame : PhysicsGame
         Timer.CreateAndStart(enemyFireRate, EnemyShot);
         Timer.CreateAndStart(0.01, CheckAngle);
         Timer.CreateAndStart(1, Landing);
-        carepack = Timer.CreateAndStart(consumableOccurTime, () => RandomizePack());
+        carepack = Timer.CreateAndStart(consumableOccurTime, RandomizePack);
         Timer.CreateAndStart(0.1, AnimationSmoke);
         Timer.CreateAndStart(0.003, MoveSmoke);
     }
@@ -398,14 +397,13 @@ public class TalavisotaGame : PhysicsGame
         MenuButtons(btns, screenx * 0.13, screenx * 0.13, controlPlane, Level.Bottom + screenx * 0.15, Level.Right - screenx * 0.1);
         MenuButtons(btns, screenx * 0.0333, screenx * 0.0333, toggleSound, Level.Top - screenx * 0.06, Level.Right - screenx * 0.03);
         // The order must match the buttons above: bomb, shoot, climb, sound.
-        var bombs = new List<Action>
+        menuListPressed = new List<Action>
         {
             StartBombing,
             CheckBulletDistance,
             () => Ascend(new Vector(0, fighterTorque), fighter, descend),
             () => Audio(3)
         };
-        menuListPressed = bombs;
         TouchPanel.Listen(ButtonState.Down, PhoneSelect, null);
         PhoneBackButton.Listen(() => InGameMenu("Erikoisjännä, että keksit painaa \n backbuttonia tässä vaiheessa"), "Lopeta peli");
     }
@@ -902,10 +900,9 @@ public class TalavisotaGame : PhysicsGame
     public void AddPic()
     {
         var newPic = new GameObject(screenx, screeny); 
-        Image img = scene1 ;
         for (int i = movablePic.Count; i < 2; i++)
         {
-            newPic.Image = img;
+            newPic.Image = scene1;
             newPic.Left = movablePic[i - 1].Right;
             Add(newPic, -2);
             movablePic.Add(newPic);
@@ -1065,8 +1062,7 @@ public class TalavisotaGame : PhysicsGame
     /// </summary>
     public void InGameMenu(string text)
     {
-        string score = pCounter.Value.ToString();
-        var total = menuTexts[20] + " " + score;
+        var total = menuTexts[20] + " " + pCounter.Value;
         AddHighscore(pCounter.Value);
         Game.DataStorage.Save(points, "pisteet.xml");
         btns.Clear();
@@ -1106,14 +1102,13 @@ public class TalavisotaGame : PhysicsGame
         Selections(labels, menuTexts[8], btns[1].Position, textSize1);
         Selections(labels, menuTexts[9], btns[2].Position, textSize1);
         TouchPanel.Listen(ButtonState.Pressed, PhoneSelect, null);
-        var events = new List<Action>
+        menuListPressed = new List<Action>
         {
             StartGame,
             Selection,
             ConfirmExit
 
         };
-        menuListPressed = events;
     }
 
     public void Selection()
@@ -1154,7 +1149,7 @@ public class TalavisotaGame : PhysicsGame
         Selections(labels, menuTexts[19], btns[6].Position, textSize1);
         Camera.ZoomToLevel();
         TouchPanel.Listen(ButtonState.Pressed, PhoneSelect, null);
-        var events = new List<Action>
+        menuListPressed = new List<Action>
         {
             StartGame,
             ToHangar,
@@ -1165,7 +1160,6 @@ public class TalavisotaGame : PhysicsGame
             ChangeLanguage
 
         };
-        menuListPressed = events;
     }
     public void Guide()
     {
@@ -1183,11 +1177,10 @@ public class TalavisotaGame : PhysicsGame
 
         MenuButtons(btns, buttonSizeX, buttonSizey, press1, background2.Bottom + buttonSizey / 2, 0);
         Selections(labels, menuTexts[6], btns[0].Position, textSize1);
-        var events = new List<Action>
+        menuListPressed = new List<Action>
         {
             Selection
         };
-        menuListPressed = events;
         TouchPanel.Listen(ButtonState.Pressed, PhoneSelect, null);
     }
     public void MenuButtons(List<GameObject> list, double x, double y, Image img, double posTop, double posX)
@@ -1290,11 +1283,10 @@ public class TalavisotaGame : PhysicsGame
             Add(newNumber);
             yValue2 += yValue;
         }
-        var backToMenu = new List<Action>
+        menuListPressed = new List<Action>
         {
             Selection
         };
-        menuListPressed = backToMenu;
         TouchPanel.Listen(ButtonState.Pressed, PhoneSelect, null);
     }
 
@@ -1323,14 +1315,13 @@ public class TalavisotaGame : PhysicsGame
         Selections(labels, "", btns[1].Position, textSize1);
         Selections(labels, "", btns[2].Position, textSize1);
         Selections(labels, menuTexts[5], btns[3].Position, new Vector(screenx * 0.001, screenx * 0.001));
-        var events = new List<Action>
+        menuListPressed = new List<Action>
         {
             Selection,
             () => ChangePlane(planesIndex, -1, new Vector(0, btns[1].Y), 0),
             () => ChangePlane(planesIndex, 1, new Vector(0, btns[1].Y), 0),
             () => ShowPlane(new Vector(-200, -75))
         };
-        menuListPressed = events;
         TouchPanel.Listen(ButtonState.Pressed, PhoneSelect, null);
         ChangePlane(planesIndex, 0, new Vector( 0,btns[1].Y), 0);
         ShowPlane(new Vector(-screenx * 0.104, -screenx * 0.039));
