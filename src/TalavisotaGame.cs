@@ -121,7 +121,7 @@ public class TalavisotaGame : PhysicsGame
     /// <summary>
     /// This is a debounce for the sound toggle. Audio only acts while this timer is not running.
     /// </summary>
-    private Timer isElapsed = new Timer(0.5);
+    private Timer soundToggleDebounce = new Timer(0.5);
 
 
     private static double enemyOccurTime = 3;              //vihollisen ilmestys aika
@@ -333,17 +333,17 @@ public class TalavisotaGame : PhysicsGame
     {
         Camera.ZoomToLevel();
 
-        GameObject sText = new GameObject(screenx, screeny);
+        GameObject background = new GameObject(screenx, screeny);
         hud = new GameObject(screenx * 0.266, screenx * 0.066);
         hud.Image = hud1;
         hud.Top = Level.Top - screenx * 0.008;
         hud.Left = Level.Left + screenx * 0.01;
-        sText.Image = scene1;
+        background.Image = scene1;
 
 
         Add(hud, 3);
-        Add(sText, -2);
-        movablePic.Add(sText);
+        Add(background, -2);
+        movablePic.Add(background);
         AddPic();
 
         borders = Level.CreateBorders();
@@ -680,18 +680,18 @@ public class TalavisotaGame : PhysicsGame
                 ChangeLabel(menuTexts[12], Color.Red);
                 ammoLow = true;
             }
-            var left = fighter.Y + gunDistance;
+            var bulletY = fighter.Y + gunDistance;
             double ySpeed = 20;
             for (int i = 0; i < gunCapacity; i++)
             {
-                CreateBullet(fighter.Right + 20, left, 1300, ySpeed);
+                CreateBullet(fighter.Right + 20, bulletY, 1300, ySpeed);
                 if (fighter.Angle.Degrees < 0)
                 {
-                    left -= gunDistance;
+                    bulletY -= gunDistance;
                 }
                 else
                 {
-                    left += gunDistance;
+                    bulletY += gunDistance;
                 }
                 // Each following bullet gets a steeper vertical factor. The factor is multiplied
                 // by the tilt in degrees, so at 0 degrees all bullets fly level.
@@ -1238,50 +1238,50 @@ public class TalavisotaGame : PhysicsGame
 
         MenuButtons(btns, buttonSizeX, buttonSizey, press1, Level.Bottom + screenx * 0.078, 0);
         Selections(labels, menuTexts[6], btns[0].Position, textSize1);
-        var Ranking = new Label(menuTexts[2]);
+        var Title = new Label(menuTexts[2]);
         var Player = new Label(menuTexts[16]);
         var planeUsed = new Label(menuTexts[17]);
-        var Points = new Label(menuTexts[15]);
+        var Ranking = new Label(menuTexts[15]);
         var EnemiesDestroyed = new Label(menuTexts[18]);
 
 
-        double yValue = 2 * buttonPadding;
-        Ranking.TextScale = new Vector(2, 2);
+        double spacing = 2 * buttonPadding;
+        Title.TextScale = new Vector(2, 2);
+        Title.TextColor = Color.White;
+        Title.Y = 200;
+        Ranking.Y = Title.Y - 100;
+        Ranking.Right = Title.X - 175;
         Ranking.TextColor = Color.White;
-        Ranking.Y = 200;
-        Points.Y = Ranking.Y - 100;
-        Points.Right = Ranking.X - 175;
-        Points.TextColor = Color.White;
-        Player.Y = Points.Y;
-        Player.Left = Points.Right + yValue;
+        Player.Y = Ranking.Y;
+        Player.Left = Ranking.Right + spacing;
         Player.TextColor = Color.White;
-        planeUsed.Y = Points.Y;
-        planeUsed.Left = Player.Right + yValue;
+        planeUsed.Y = Ranking.Y;
+        planeUsed.Left = Player.Right + spacing;
         planeUsed.TextColor = Color.White;
 
-        EnemiesDestroyed.Y = Points.Y;
-        EnemiesDestroyed.Left = planeUsed.Right + yValue;
+        EnemiesDestroyed.Y = Ranking.Y;
+        EnemiesDestroyed.Left = planeUsed.Right + spacing;
         EnemiesDestroyed.TextColor = Color.White;
+        Add(Title, 2);
         Add(Ranking, 2);
-        Add(Points, 2);
         Add(Player, 2);
         Add(EnemiesDestroyed, 2);
         Add(planeUsed, 2);
 
-        double yValue2 = yValue;
+        double rowOffset = spacing;
         for (int i = 0; i < points.Count; i++)
         {
             var pts = new Label(points[i].ToString());
-            var newNumber = new Label((i + 1).ToString());
-            pts.Y = EnemiesDestroyed.Y - yValue2;
+            var rankNumber = new Label((i + 1).ToString());
+            pts.Y = EnemiesDestroyed.Y - rowOffset;
             pts.X = EnemiesDestroyed.X;
-            newNumber.X = Points.X;
-            newNumber.Y = pts.Y;
-            newNumber.TextColor = Color.White;
+            rankNumber.X = Ranking.X;
+            rankNumber.Y = pts.Y;
+            rankNumber.TextColor = Color.White;
             pts.TextColor = Color.White;
             Add(pts);
-            Add(newNumber);
-            yValue2 += yValue;
+            Add(rankNumber);
+            rowOffset += spacing;
         }
         menuListPressed = new List<Action>
         {
@@ -1304,9 +1304,9 @@ public class TalavisotaGame : PhysicsGame
 
         var labels = new List<Label>();
 
-        var tankkiAlus = Level.CreateBottomBorder(0.2, false);
-        tankkiAlus.Top = background2.Bottom + background2.Height * 0.1;
-        tankkiAlus.MakeStatic();
+        var hangarFloor = Level.CreateBottomBorder(0.2, false);
+        hangarFloor.Top = background2.Bottom + background2.Height * 0.1;
+        hangarFloor.MakeStatic();
         MenuButtons(btns, buttonSizeX, buttonSizey, press1, Level.Bottom + screenx * 0.078, 0);
         MenuButtons(btns, screenx * 0.0333, screenx * 0.0333, directionPress1, Level.Bottom + screenx * 0.156, -screenx * 0.104);
         MenuButtons(btns, screenx * 0.0333, screenx * 0.0333, directionPress1, btns[1].Top, screenx * 0.104);
@@ -1418,10 +1418,10 @@ public class TalavisotaGame : PhysicsGame
     /// Each plane's stats are copied into the game fields here, so the chosen plane decides the
     /// settings of the next game.
     /// </summary>
-    public void CreatePlane(Game game, double width, double heigth, Vector pos, Image img, int ammoAmount, double maxSpeed, double torque, int hp, int gunAmount, int distance, double bulletDist, string name)
+    public void CreatePlane(Game game, double width, double height, Vector pos, Image img, int ammoAmount, double maxSpeed, double torque, int hp, int gunAmount, int distance, double bulletDist, string name)
     {
         selectedPlane.Clear();
-        fighter = new PhysicsObject(width, heigth);
+        fighter = new PhysicsObject(width, height);
         fighter.Image = img;
         fighter.Mass = 50;
         fighter.Position = pos;
@@ -1441,9 +1441,9 @@ public class TalavisotaGame : PhysicsGame
         ChangeHangarLabel(name);
     }
 
-    public void CreateHangarPlane(Game game, double width, double heigth, Vector pos, Image img)
+    public void CreateHangarPlane(Game game, double width, double height, Vector pos, Image img)
     {
-        hangarPlane = new PhysicsObject(width, heigth);
+        hangarPlane = new PhysicsObject(width, height);
         hangarPlane.Image = img;
         hangarPlane.Position = pos;
         hangarPlane.IgnoresGravity = true;
@@ -1555,13 +1555,13 @@ public class TalavisotaGame : PhysicsGame
     {
         var para = new Animation(paraPictures);
         para.FPS = 5;
-        var newPcack = new PhysicsObject(screenx * 0.066, screenx * 0.066);
-        newPcack.Animation = para;
-        newPcack.X = pack.X;
-        newPcack.Bottom = pack.Top;
-        newPcack.IgnoresCollisionResponse = true;
-        Add(newPcack, 2);
-        parachutes.Add(newPcack);
+        var newParachute = new PhysicsObject(screenx * 0.066, screenx * 0.066);
+        newParachute.Animation = para;
+        newParachute.X = pack.X;
+        newParachute.Bottom = pack.Top;
+        newParachute.IgnoresCollisionResponse = true;
+        Add(newParachute, 2);
+        parachutes.Add(newParachute);
         para.Start();
     }
     public void HandleParachute (PhysicsObject pack)
@@ -1588,7 +1588,7 @@ public class TalavisotaGame : PhysicsGame
         
         // A press is ignored while the timer from the previous press is still pending. Each press
         // restarts the timer, so repeated taps must pause before they register again.
-        if (!isElapsed.Enabled)
+        if (!soundToggleDebounce.Enabled)
         {
             if (SoundEffect.MasterVolume != 0)
             {
@@ -1613,7 +1613,7 @@ public class TalavisotaGame : PhysicsGame
             btns[index].Image = toggleSound;
 
         }
-         isElapsed.Start(1);
+         soundToggleDebounce.Start(1);
     }
     private void ToggleMenuAudio()
     {
