@@ -277,7 +277,7 @@ public class TalavisotaGame : PhysicsGame
     {
         CreateCarePackage(RandomGen.NextDouble(0, Level.Center.X + screenx * 0.052),
         RandomGen.NextDouble(Level.Top, Level.Top + 20), crate, consumable, "pack");
-        // After the first crate, one more crate of random type follows after a random delay.
+        // After the first crate, one to three more crates of random types follow, a random delay apart.
         var packRandom = new Timer { Interval = RandomGen.NextDouble(0.5, 1.5) };
         Image img = crate;
         packRandom.Timeout += () =>
